@@ -13,23 +13,16 @@ namespace StartApp
         /// <summary>Whether the network has an ad to load; set by the example and the tests.</summary>
         public static bool adAvailable = true;
 
-        public static bool initialised { get; private set; }
-        public static BannerPosition? banner { get; private set; }
-        public static bool adLoaded { get; private set; }
-        public static int adsShown { get; private set; }
+        public static bool initialised, adLoaded;
+        public static BannerPosition? banner;
+        public static int adsShown;
 
         static void Send(string message)
         {
             foreach (var o in GameObject.scene.ToArray()) o.SendMessage(message);
         }
 
-        public static void init()
-        {
-            initialised = true;
-            banner = null;
-            adLoaded = false;
-            adsShown = 0;
-        }
+        public static void init() { initialised = true; }
 
         public static void addBanner(BannerType type, BannerPosition position)
         {

@@ -15,8 +15,7 @@ public static class Supersonic
     public static string rewardName = "Diamond";
     public static int rewardAmount = 1;
 
-    public static bool started { get; private set; }
-    public static bool paused { get; private set; }
+    public static bool started, paused;
 
     static bool offerwallInitialised, videoInitialised, videoWasAvailable;
     static int credits, totalCredits;

@@ -12,7 +12,7 @@ namespace TapjoyUnity
         /// <summary>Currency the player earns on an offer the next time a placement is shown.</summary>
         public static int offerCurrency;
 
-        public static bool isConnected { get; private set; }
+        public static bool isConnected;
         public static Action<string, int> OnEarnedCurrency;
 
         public static void Connect() { isConnected = true; }

@@ -7,8 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test loads the example's scene anew, on empty PlayerPrefs, with every network ready and
-/// nothing earned.
+/// Each test loads the example's scene anew, on empty PlayerPrefs and fresh stand-ins, with every
+/// network ready and nothing earned.
 /// </summary>
 public class AdsTests
 {
@@ -23,6 +23,11 @@ public class AdsTests
         NativeXPlugin.offerReward = NativeXPlugin.balance = 0;
         AdColony.OnVideoFinished = null;
         AdColony.OnV4VCResult = null;
+        AdColony.zones.Clear();
+        StartAppWrapper.initialised = StartAppWrapper.adLoaded = false;
+        StartAppWrapper.banner = null;
+        StartAppWrapper.adsShown = 0;
+        Supersonic.started = Supersonic.paused = Tapjoy.isConnected = false;
         Screen.sleepTimeout = SleepTimeout.SystemSetting;
     }
 
