@@ -113,7 +113,7 @@ namespace UnityEngine
     /// </summary>
     public static class Engine
     {
-        public const double frameTime = 1.0 / 32;
+        const double frameTime = 1.0 / 32;
         static double time;
         static readonly List<(IEnumerator routine, double due)> routines = new List<(IEnumerator, double)>();
         static List<Action> later = new List<Action>();
