@@ -43,15 +43,13 @@ public partial class Ads_NativeX : MonoBehaviour
     {
         // Collects any pending rewards before opening a new ad, so earlier rewards are paid first.
         getReward();
-        // ShowAd is called a second time when the first call succeeds; a false result triggers a
-        // fetch so a later tap can succeed.
+        // A false result from ShowAd triggers a fetch so a later tap can succeed.
         if (!NativeXPlugin.ShowAd(NativeXAdPlacement.PLAYERGENERATED, false, null))
         {
             loadOfferwall();
         }
         else
         {
-            NativeXPlugin.ShowAd(NativeXAdPlacement.PLAYERGENERATED, false, null);
             guiS.ClosePilihOfferwall();
         }
     }
@@ -73,7 +71,6 @@ public partial class Ads_NativeX : MonoBehaviour
         }
         else
         {
-            NativeXPlugin.ShowAd(NativeXAdPlacement.PAUSEMENU, false, null);
             // The diamond is granted as soon as the ad is shown, not when it completes.
             simpanData.SetPlayerActualDiamonds(1);
         }
