@@ -21,7 +21,7 @@ public class Ads_Controller : MonoBehaviour {
     }
 	// Use this for initialization
 	void Start () {
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         // The banner waits three seconds so StartApp, initialised in its own Start, is ready
         // first.
         StartCoroutine(showBanner());
