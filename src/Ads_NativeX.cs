@@ -157,8 +157,7 @@ public partial class Ads_NativeX : MonoBehaviour
     void getReward(){
         if (NativeXPlugin.IsRewardAvailable())
         {
-            System.Collections.Generic.IEnumerable<NativeXReward> rewards = NativeXPlugin.GetRewards();
-            foreach (NativeXReward reward in rewards)
+            foreach (NativeXReward reward in NativeXPlugin.GetRewards())
             {
                 simpanData.SetPlayerActualCoins((int)reward.Amount);
             }
