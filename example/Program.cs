@@ -1,4 +1,4 @@
-// The start: does Unity's part for the ad scripts. It loads the scene, lets 5 s of game time pass,
+// Does Unity's part for the ad scripts as their host: loads the scene, lets 5 s of game time pass,
 // then takes one command a line from standard input, lets 5 s pass after each and prints a status
 // line. Commands: back, yes, no, video, offerwall1 N, offerwall2 N, offerwall3 N, pause, resume.
 using System;
